@@ -1,12 +1,6 @@
 using data_kasa;
 using game_kasa;
-using bririlin.unity.alz.recycler;
-using bririlin.unity.protobuf;
 using bririlin.unity.ui;
-using bririlin.unity.ui.form;
-using bririlin.unity.input;
-using bririlin.unity.media;
-using bririlin.unity.rs;
 using bririlin.unity.util;
 using bririlin.unity.surface;
 using ProtoBuf;
