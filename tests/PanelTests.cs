@@ -56,6 +56,10 @@ namespace Depart.Tests
             Assert.Contains("DrawString 35 84 18 12 \"B1F\"", lines);
             Assert.Contains("DrawString 59 85 20 10 \"本屋\"", lines);
             Assert.Contains("Touch 11 18 83 206 16 id=131073", lines);
+            // Counts of shops, stairs, escalators and elevators, and the page arrows.
+            Assert.Contains("DrawString 56 202 6 12 \"3\"", lines);
+            Assert.Contains("DrawString 224 202 6 12 \"3\"", lines);
+            Assert.Contains("Touch 1 163 30 16 16 key=18", lines);
         }
 
         [Fact]
@@ -267,6 +271,7 @@ namespace Depart.Tests
             Assert.Contains("DrawString 67 130 12 12 \"63\"", half);
             Assert.Contains("DrawString 67 148 12 12 \"73\"", half);
             Assert.Contains("DrawString 174 148 12 12 \"12\"", half);
+            Assert.Contains(Run("SKILL_EQUIPCHANGE", "slot=1", "service=3", "frames=14"), l => l.StartsWith("DrawString 94 ") && l.EndsWith("\"15\"") && int.Parse(l.Split(' ')[2]) < 130);
             List<string> end = Run("SKILL_EQUIPCHANGE", "slot=1", "service=3", "frames=101");
             Assert.Contains("DrawString 67 130 12 12 \"60\"", end);
             Assert.Contains("DrawString 67 148 12 12 \"45\"", end);

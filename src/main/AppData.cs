@@ -91,7 +91,8 @@ namespace main
         {
             // Style 6 (and 0) are the plain digits, 15 and 21 the small blue ones, any other the red ones.
             g.SetColor(style == 6 || style == 0 ? MyFormBase.SC_WINDOW_BLACK : style == 15 || style == 21 ? MyFormBase.SC_WINDOW_BLUE : MyFormBase.SC_WINDOW_RED);
-            g.DrawString(text, x, y, anchor & 7 & ~1);
+            // anchor & 7: 1 left, 2 centred, 4 right; Graphics takes 0 for left.
+            g.DrawString(text, x, y, anchor & 6);
         }
 
         /// <summary>A scroll bar of w x h: rows 0..max, visible of them shown from row value.</summary>

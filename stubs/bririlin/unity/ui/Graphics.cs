@@ -95,7 +95,7 @@ namespace bririlin.unity.ui
 
         public void ClipRect(float x, float y, float w, float h, bool push)
         {
-            Print(push ? "PushClip" : "ClipRect", null, x, y, w, h);
+            Print("ClipRect", null, x, y, w, h, push ? 1 : 0);
         }
 
         public void PopClip()
