@@ -724,7 +724,7 @@ namespace form
                                 }
 
                                 g.DrawString(StringUtil.Replace(LT("<0>相性抜群"), nameFloor2 + " "), 31f, y + q);
-                                if (Language.GetLanguageCode() == "zh-CN")
+                                if (Language.GetLanguageCode() == "zh-CN" || Language.GetLanguageCode() == "ko")
                                 {
                                     myfont.SetSize(f_size, true);
                                     g.SetFont(myfont);

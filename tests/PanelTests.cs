@@ -205,6 +205,9 @@ namespace Depart.Tests
             Assert.Contains("DrawString 31 120 72 12 \"地下ボーナス\"", shop1);
             Assert.Contains("DrawString 134 120 42 12 \"話題+10\"", shop1);
             Assert.DoesNotContain(Run("TENANT_INFO_2", "page=2"), l => l.StartsWith("DrawString 31 "));
+            // The smaller font of the compatibility row in Korean is put back for the rows after it.
+            List<string> korean = Run("TENANT_INFO_2", "tenant=1", "lang=ko");
+            Assert.Contains("DrawString 31 120 72 12 \"地下ボーナス\"", korean);
         }
 
         [Fact]
