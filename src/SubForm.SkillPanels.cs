@@ -13,9 +13,9 @@ namespace form
 	{
 		/// <summary>
 		/// Draws the skill-equip list and the equip-change result window. Any other type falls
-		/// through to _draw2, which in turn falls through to _draw8.
+		/// through to Draw_skillBuyPanels, which in turn falls through to Draw_areaAndBonusInfo.
 		/// </summary>
-		private void _draw7(Graphics g)
+		private void Draw_skillEquipPanels(Graphics g)
 		{
 			if (this.type_ == SubForm.TYPE_SKILL_EQUIP)
 			{
@@ -262,16 +262,16 @@ namespace form
 			}
 			else
 			{
-				this._draw2(g);
+				this.Draw_skillBuyPanels(g);
 			}
 			// Marks progress through the draw so that a failure can be traced to this point.
 			this.err_line = 299;
 		}
 		/// <summary>
 		/// Draws the trading company's top menu, store purchase list, secret item list, skill-get
-		/// notice and service-introduce dialog. Any other type is handled by _draw8.
+		/// notice and service-introduce dialog. Any other type is handled by Draw_areaAndBonusInfo.
 		/// </summary>
-		private void _draw2(Graphics g)
+		private void Draw_skillBuyPanels(Graphics g)
 		{
 			Font font = g.GetFont(null);
 			// The top menu has four fixed rows, one name each from SKILLBUYTOP_ELEMENTNAME.
@@ -554,7 +554,7 @@ namespace form
 						g.SetColor(MyFormBase.SC_WINDOW_BLACK);
 						string text = string.Empty;
 						// Japanese builds the floor label itself. Other languages use localized
-						// templates with the same floor mapping as _draw7.
+						// templates with the same floor mapping as Draw_skillEquipPanels.
 						if (MyFormBase.Jp())
 						{
 							if (this.tenant.floor >= 5)
@@ -701,7 +701,7 @@ namespace form
 					}
 					else
 					{
-						this._draw8(g);
+						this.Draw_areaAndBonusInfo(g);
 					}
 				}
 			}

@@ -12,9 +12,9 @@ public partial class SubForm : MyFormBase {
 
     /// <summary>
     /// Draws whichever panel type_ selects: the shop list, the income summary, the level-up result,
-    /// bonus sharing or the skill list. Any other type is passed on to _draw7.
+    /// bonus sharing or the skill list. Any other type is passed on to Draw_skillEquipPanels.
     /// </summary>
-    private void _draw6(Graphics g){
+    private void Draw_tenantPanels(Graphics g){
         if(type_ == SubForm.TYPE_TENANT_ALL){
             global::form.TestForm.tenantAllNow = 10;
             string str = MyFormBase.LT("施設一覧");
@@ -720,7 +720,7 @@ public partial class SubForm : MyFormBase {
                             , this.apdat_.resCom2_.img, -1);
                         }
                         else{
-                            _draw7(g);
+                            Draw_skillEquipPanels(g);
                         }
                     }
                 }

@@ -185,10 +185,10 @@ namespace form
 
         public void Draw(Graphics g)
         {
-            _draw6(g);
+            Draw_tenantPanels(g);
         }
 
-        private void _draw8(Graphics g)
+        private void Draw_areaAndBonusInfo(Graphics g)
         {
             if (type_ == TYPE_AREA_TOP2 || type_ == TYPE_EVENT_RIVALAPPEAR || type_ == TYPE_EVENT_RIVALESCAPE)
             {
