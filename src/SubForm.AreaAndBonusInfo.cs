@@ -16,12 +16,12 @@ namespace form
         {
             string s = LT("周辺地域");
             apdat_.DrawWindow(g, 234, 189, 0, s + " " + (page_ + 1) + "/4");
-            apdat_.DrawBox(g, 11, TYPE_AREA_RIVAL_INFO, 230, 211);
+            apdat_.DrawBox(g, 11, 64, 230, 211);
             data_kasa.ApartProject2 apart2 = null;
             int y = 0;
             data_kasa.ApartArea[] aa = apdat_.apart_area;
             err_line = 1;
-            y = TYPE_TENANT_BONUS;
+            y = 36;
             int x1 = 14;
             int x2 = 226;
             g.ClipRect(14, 70, x2 - x1, 80, true);
@@ -128,7 +128,7 @@ namespace form
 
             g.PopClip();
             err_line = 3;
-            y = TYPE_SERVICE_DEVELOP;
+            y = 49;
             ApartArea my_apart = apdat_.apart_area[page_];
             string target_name = string.Empty;
             if (page_ == 0)
@@ -223,7 +223,7 @@ namespace form
                 apdat_.resCom2_.seb[43].DrawFrame(g, 27f, 81f, apdat_.resCom2_.img, page_k[page_ - 1]);
                 if (value1_ == 0)
                 {
-                    GameView.AddTouch(g, 1, 18 - frame2_ % 20 / 5, TYPE_EVENT_PROJECT_BUSINESS, apdat_.resCom2_.seb[11], 3, 16);
+                    GameView.AddTouch(g, 1, 18 - frame2_ % 20 / 5, 81, apdat_.resCom2_.seb[11], 3, 16);
                 }
             }
 
@@ -233,7 +233,7 @@ namespace form
                 apdat_.resCom2_.seb[43].DrawFrame(g, (float)(215 - page_x[apk]), 81f, apdat_.resCom2_.img, apk);
                 if (value1_ == 0)
                 {
-                    GameView.AddTouch(g, 1, 222 + frame2_ % 20 / 5, TYPE_EVENT_PROJECT_BUSINESS, apdat_.resCom2_.seb[11], 2, 18);
+                    GameView.AddTouch(g, 1, 222 + frame2_ % 20 / 5, 81, apdat_.resCom2_.seb[11], 2, 18);
                 }
             }
 
@@ -241,22 +241,22 @@ namespace form
             err_line = 9;
             if (aa[page_].step_rain >= 100)
             {
-                apdat_.DrawSeb(g, 21, 126, apdat_.resCom2_.seb[TYPE_SKILL_EQUIP], apdat_.resCom2_.img[69], 4);
+                apdat_.DrawSeb(g, 21, 126, apdat_.resCom2_.seb[22], apdat_.resCom2_.img[69], 4);
             }
 
             if (aa[page_].step_rain >= 50)
             {
-                apdat_.DrawSeb(g, 15, 126, apdat_.resCom2_.seb[TYPE_SKILL_EQUIP], apdat_.resCom2_.img[69], 4);
+                apdat_.DrawSeb(g, 15, 126, apdat_.resCom2_.seb[22], apdat_.resCom2_.img[69], 4);
             }
 
             if (aa[page_].step_business >= 100)
             {
-                apdat_.DrawSeb(g, 55, 126, apdat_.resCom2_.seb[TYPE_SKILL_EQUIP], apdat_.resCom2_.img[69], 5);
+                apdat_.DrawSeb(g, 55, 126, apdat_.resCom2_.seb[22], apdat_.resCom2_.img[69], 5);
             }
 
             if (aa[page_].step_business >= 50)
             {
-                apdat_.DrawSeb(g, 49, 126, apdat_.resCom2_.seb[TYPE_SKILL_EQUIP], apdat_.resCom2_.img[69], 5);
+                apdat_.DrawSeb(g, 49, 126, apdat_.resCom2_.seb[22], apdat_.resCom2_.img[69], 5);
             }
 
             err_line = 10;
@@ -623,7 +623,7 @@ namespace form
             int plus = 0;
             int target = 0;
             target = (page_ - 1) * 6;
-            int y = TYPE_MONTH_RANKUP;
+            int y = 88;
 
             for (int i = 0; i < 6; i++)
             {

@@ -20,9 +20,9 @@ namespace form
 			if (this.type_ == SubForm.TYPE_SKILL_EQUIP)
 			{
 				this.apdat_.DrawWindow(g, 222, 170, 0, "ｽｷﾙ装備");
-				this.apdat_.DrawBox(g, 17, SubForm.TYPE_EVENT_NEWCUSTOMER, 224, 168);
+				this.apdat_.DrawBox(g, 17, 76, 224, 168);
 				TenantData tenantData = this.tenant.tenantData;
-				int num = SubForm.TYPE_AREA_INVEST_INFO;
+				int num = 60;
 				g.SetColor(MyFormBase.SC_WINDOW_BLACK);
 				string text = string.Empty;
 				// Floor index 5 is ground level 1F. Lower indices are basements, so floor 4 shows
@@ -40,7 +40,7 @@ namespace form
 				g.DrawImage(this.apdat_.resCom2_.img[17], 143f, (float)(num - 1));
 				this.apdat_.DrawNumImage(g, 6, (long)(tenantData.tenant_lv + 1), 160, num, 0, 17);
 				g.DrawString(StringUtil.Replace(MyFormBase.LT("<0>号店"), JString.ValueOf(this.tenant.tenantData.number_shop + 1)), 215f, (float)num, 4);
-				int num2 = SubForm.TYPE_TWITTED;
+				int num2 = 84;
 				// Equipped slots run in columns of five rows each. Slot i sits at column i / 5
 				// (100 px apart) and row i % 5 (16 px apart), so slot 7 is at column 1, row 2.
 				for (int i = 0; i < tenantData.num_serviceEquip; i++)
@@ -91,7 +91,7 @@ namespace form
 					g.SetColor(MyFormBase.SC_WINDOW_BLACK);
 					// Quality, topic and stock for the selected service go on one row under the
 					// explanation line.
-					this.Draw_equipParam(g, SubForm.TYPE_EVENT_EXPAND, num2 + 1, service.quality_);
+					this.Draw_equipParam(g, 72, num2 + 1, service.quality_);
 					this.Draw_equipParam(g, 144, num2 + 1, service.topic_);
 					this.Draw_equipParam(g, 227, num2 + 1, service.stockMax_);
 				}
@@ -105,8 +105,8 @@ namespace form
 			else if (this.type_ == SubForm.TYPE_SKILL_EQUIPCHANGE)
 			{
 				this.apdat_.DrawWindow(g, 222, 145, 0, "装備変更");
-				this.apdat_.DrawBox(g, 17, SubForm.TYPE_CLERK_INFO, 224, 189);
-				int num3 = SubForm.TYPE_EVENT_EXPAND;
+				this.apdat_.DrawBox(g, 17, 66, 224, 189);
+				int num3 = 72;
 				Service service2 = this.service_change;
 				Service serviceSelect_equip = this.serviceSelect_equip;
 				int[] itemSub = this.GetItemSub(service2, serviceSelect_equip);
@@ -129,10 +129,10 @@ namespace form
 				g.SetClip((float)origin_x, (float)origin_y, 64f, 32f);
 				// Shifts the image so the horizontal centre of a store sized size_yoko[0] lands in
 				// the clip cell.
-				num5 = SubForm.TYPE_TENANT_ALL - SubForm.TYPE_TENANT_ALL * this.tenant.size_yoko[0] / 2;
+				num5 = 32 - 32 * this.tenant.size_yoko[0] / 2;
 				g.DrawImage(this.apdat_.resCom_.img[this.tenant.chip_tenant.img_], (float)(origin_x + num5), (float)origin_y);
 				g.ClearClip();
-				num5 = SubForm.TYPE_TENANT_BONUS;
+				num5 = 36;
 				num3 = 130;
 				g.SetColor(MyFormBase.SC_WINDOW_BLUE);
 				g.DrawString("品質", (float)num5, (float)num3, 2);
@@ -257,7 +257,7 @@ namespace form
 				// After phase 4 the confirm prompt blinks: visible for 19 of every 40 frames.
 				if (this.tempAnime_cnt >= this.equipChange_animeTime[4] && this.frame_ % 40 > 20)
 				{
-					this.apdat_.DrawSeb(g, 211, 181, this.apdat_.resCom2_.seb[16], this.apdat_.resCom2_.img[SubForm.TYPE_SERVICE_ONOFF], 0);
+					this.apdat_.DrawSeb(g, 211, 181, this.apdat_.resCom2_.seb[16], this.apdat_.resCom2_.img[48], 0);
 				}
 			}
 			else
@@ -280,7 +280,7 @@ namespace form
 			{
 				this.apdat_.DrawWindow(g, 210, 151, 0, "ﾊﾟﾝﾌﾟｷﾝ商会");
 				this.apdat_.DrawBox(g, 20, 84, 222, 193);
-				int num = SubForm.TYPE_CLERK_INFO;
+				int num = 66;
 				g.SetColor(MyFormBase.SC_WINDOW_BLACK);
 				g.DrawString("パンプキン商会", 120f, (float)num, 2);
 				g.DrawImage(this.apdat_.resCom2_.img[101], 48f, (float)(num - 3), 16, 0, 16, 19);
@@ -312,18 +312,18 @@ namespace form
 				if (this.type_ == SubForm.TYPE_SKILL_BUY_TENANT)
 				{
 					this.apdat_.DrawWindow(g, 222, 200, 0, "ﾊﾟﾝﾌﾟｷﾝ商会");
-					this.apdat_.DrawBox(g, 17, SubForm.TYPE_CUSTOMER_ITIGEN_INFO, 224, 201);
+					this.apdat_.DrawBox(g, 17, 52, 224, 201);
 					int num2 = 0;
 					int num3 = 0;
 					int num4 = 0;
 					string str = string.Empty;
-					num3 = SubForm.TYPE_SKILL_BUY_TENANT;
+					num3 = 42;
 					g.SetColor(MyFormBase.SC_WINDOW_BLACK);
-					// str is always empty here, so the width comes only from TYPE_SKILL_SELL.
-					num4 = SubForm.TYPE_SKILL_SELL + str.Length * 8;
+					// str is always empty here, so the width is 80 px.
+					num4 = 80 + str.Length * 8;
 					num2 = 120 - num4 / 2;
 					g.DrawString(this.LF(",-20"), "現在", (float)num2, (float)num3);
-					num2 += SubForm.TYPE_SPFLOOR_DICTIONARY;
+					num2 += 26;
 					g.DrawImage(this.apdat_.resCom2_.img[14], (float)num2, (float)(num3 - 2), 0, 0, 15, 15);
 					num2 += 18;
 					this.apdat_.DrawNumImage(g, 6, (long)this.p_data.num_heart, num2, num3 + 1);
@@ -335,8 +335,8 @@ namespace form
 						this.select_ = 0;
 						this.value_reset = false;
 					}
-					num2 = SubForm.TYPE_TENANT_INFO_2;
-					num3 = SubForm.TYPE_AREA_ATTRACT;
+					num2 = 28;
+					num3 = 55;
 					// Four rows are visible. Row j shows item scrollValue_ + j, and the loop stops
 					// early when the list is shorter.
 					for (int j = 0; j < 4; j++)
@@ -350,26 +350,26 @@ namespace form
 						if (j == this.select_ - this.scrollValue_)
 						{
 							g.SetColor(MyFormBase.SC_WINDOW_SELECT);
-							g.FillRect((float)(num2 + SubForm.TYPE_AREA_BATTLE), (float)(num3 + SubForm.TYPE_TENANT_BONUS * j), 83f, 15f);
+							g.FillRect((float)(num2 + 69), (float)(num3 + 36 * j), 83f, 15f);
 						}
 						g.SetColor(MyFormBase.SC_WINDOW_BLACK);
-						g.DrawString(chipModel.name_, (float)(num2 + SubForm.TYPE_AREA_BATTLE + 3), (float)(num3 + SubForm.TYPE_TENANT_BONUS * j + 1));
+						g.DrawString(chipModel.name_, (float)(num2 + 69 + 3), (float)(num3 + 36 * j + 1));
 						int size_yoko_ = chipModel.size_yoko_;
 						// Centres the store image in the 64 px cell. A negative offset, from
 						// stores wider than the cell, is clamped to 0 so the left edge stays
 						// visible.
-						int num6 = SubForm.TYPE_TENANT_ALL - SubForm.TYPE_TENANT_ALL * size_yoko_ / 2;
+						int num6 = 32 - 32 * size_yoko_ / 2;
 						if (num6 < 0)
 						{
 							num6 = 0;
 						}
 						int num7 = 0;
-						g.ClipRect((float)num2, (float)(num3 + SubForm.TYPE_TENANT_BONUS * j), 64f, 32f, true);
-						g.DrawImage(this.apdat_.resCom_.img[chipModel.img_], (float)(num2 + num6), (float)(num3 + num7 + SubForm.TYPE_TENANT_BONUS * j));
+						g.ClipRect((float)num2, (float)(num3 + 36 * j), 64f, 32f, true);
+						g.DrawImage(this.apdat_.resCom_.img[chipModel.img_], (float)(num2 + num6), (float)(num3 + num7 + 36 * j));
 						g.PopClip();
 						// The size badge picks the row 11 * (size_yoko_ - 1), so size_yoko_ must
 						// be at least 1.
-						g.DrawImage(this.apdat_.resCom2_.img[SubForm.TYPE_DEPART_POLICY_EVENT_T], (float)(num2 - 4), (float)(num3 + 22 + SubForm.TYPE_TENANT_BONUS * j), 0, 11 * (chipModel.size_yoko_ - 1), 16, 11);
+						g.DrawImage(this.apdat_.resCom2_.img[24], (float)(num2 - 4), (float)(num3 + 22 + 36 * j), 0, 11 * (chipModel.size_yoko_ - 1), 16, 11);
 						bool flag = false;
 						// A store is listed in shareBlockTenantID if it is unlocked by sharing
 						// rather than bought with hearts.
@@ -387,42 +387,42 @@ namespace form
 							if (this.apdat_.sysSave_.ints[16] != 0)
 							{
 								g.SetColor(MyFormBase.SC_WINDOW_BLUE);
-								g.DrawString2(MyFormBase.LT("[シェア済]"), (float)(num2 + 184 + 3), (float)(num3 + SubForm.TYPE_TENANT_BONUS * j + 1), 4);
-								g.DrawString2(MyFormBase.LT("無料で購入できます。"), (float)(num2 + SubForm.TYPE_AREA_BATTLE + 3), (float)(num3 + SubForm.TYPE_TENANT_BONUS * j + 18));
+								g.DrawString2(MyFormBase.LT("[シェア済]"), (float)(num2 + 184 + 3), (float)(num3 + 36 * j + 1), 4);
+								g.DrawString2(MyFormBase.LT("無料で購入できます。"), (float)(num2 + 69 + 3), (float)(num3 + 36 * j + 18));
 							}
 							else
 							{
 								g.SetColor(Graphics.GetColorOfRGB(255, 192, 128));
-								g.DrawString2(MyFormBase.LT("シェアするとGET!"), (float)(num2 + SubForm.TYPE_AREA_BATTLE + 3), (float)(num3 + SubForm.TYPE_TENANT_BONUS * j + 18));
+								g.DrawString2(MyFormBase.LT("シェアするとGET!"), (float)(num2 + 69 + 3), (float)(num3 + 36 * j + 18));
 							}
 						}
 						else
 						{
-							g.DrawImage(this.apdat_.resCom2_.img[14], (float)(num2 + 148), (float)(num3 + 17 + SubForm.TYPE_TENANT_BONUS * j), 0, 0, 15, 15);
+							g.DrawImage(this.apdat_.resCom2_.img[14], (float)(num2 + 148), (float)(num3 + 17 + 36 * j), 0, 0, 15, 15);
 							// The price is drawn in a different number style when the player
 							// cannot afford it.
 							if (this.p_data.num_heart >= chipModel.buy_price_)
 							{
-								this.apdat_.DrawNumImage(g, 6, (long)chipModel.buy_price_, num2 + 188, num3 + 19 + 1 + SubForm.TYPE_TENANT_BONUS * j, 0, 4);
+								this.apdat_.DrawNumImage(g, 6, (long)chipModel.buy_price_, num2 + 188, num3 + 19 + 1 + 36 * j, 0, 4);
 							}
 							else
 							{
-								this.apdat_.DrawNumImage(g, SubForm.TYPE_DEPART_POLICY_EVENT_T, (long)chipModel.buy_price_, num2 + 188, num3 + 19 + 1 + SubForm.TYPE_TENANT_BONUS * j, 0, 4);
+								this.apdat_.DrawNumImage(g, 24, (long)chipModel.buy_price_, num2 + 188, num3 + 19 + 1 + 36 * j, 0, 4);
 							}
 						}
 						// No separator is drawn under the last visible row.
 						if (j != 3)
 						{
 							g.SetColor(Graphics.GetColorOfRGB(185, 229, 245));
-							g.DrawLine(18f, (float)(num3 + SubForm.TYPE_TENANT_BONUS * j + SubForm.TYPE_TENANT_ALL + 1), 222f, (float)(num3 + SubForm.TYPE_TENANT_BONUS * j + SubForm.TYPE_TENANT_ALL + 1), 1f);
+							g.DrawLine(18f, (float)(num3 + 36 * j + 32 + 1), 222f, (float)(num3 + 36 * j + 32 + 1), 1f);
 						}
 						this.huwatype_ = SubForm.TYPE_SKILL_BUY_TENANT;
 						// The touch id is 131072 ORed with the absolute list index, so input
 						// handling can recover the item directly from the touch id.
-						GameView.AddTouch(g, 11, num2 + SubForm.TYPE_AREA_CONST_SELECT, num3 + SubForm.TYPE_TENANT_BONUS * j, 85, 16, 131072 | this.scrollValue_ + j, TouchOption.Create(16).Margin(num2 + SubForm.TYPE_SERVICE_INTRODUCE, 123 - num3 - SubForm.TYPE_AREA_BATTLE + SubForm.TYPE_SERVICE_INTRODUCE2, 1, 19));
+						GameView.AddTouch(g, 11, num2 + 65, num3 + 36 * j, 85, 16, 131072 | this.scrollValue_ + j, TouchOption.Create(16).Margin(num2 + 12, 123 - num3 - 69 + 13, 1, 19));
 					}
 					num2 = 225;
-					int num9 = SubForm.TYPE_AREA_TOP;
+					int num9 = 53;
 					// The scroll bar's maximum is Size() - 1 with four visible rows. An empty list
 					// gives a maximum of -1.
 					this.apdat_.DrawVerticalScroll2(g, num2, num9, 4, 144, this.scrollValue_, this.model_v.Size() - 1, 4);
@@ -432,14 +432,14 @@ namespace form
 					g.DrawImage(this.apdat_.resCom2_.img[102], 35f, (float)(num3 - 3), 18, 0, 18, 18);
 					// The cursor row is relative to the scroll position.
 					num3 = this.select_ - this.scrollValue_;
-					this.apdat_.resCom2_.seb[0].Draw(g, 181f, (float)(SubForm.TYPE_AREA_BATTLE + num3 * SubForm.TYPE_TENANT_BONUS), this.apdat_.resCom2_.img, -1);
+					this.apdat_.resCom2_.seb[0].Draw(g, 181f, (float)(69 + num3 * 36), this.apdat_.resCom2_.img, -1);
 					return;
 				}
 				else if (this.type_ == SubForm.TYPE_SKILL_BUY_SECRET)
 				{
 					this.apdat_.DrawWindow(g, 222, 136, 0, "ﾊﾟﾝﾌﾟｷﾝ商会");
 					this.apdat_.DrawBox(g, 17, 89, 224, 184);
-					int num10 = SubForm.TYPE_EVENT_NEWREGULAR;
+					int num10 = 70;
 					g.DrawImage(this.apdat_.resCom2_.img[102], 20f, (float)(num10 - 5), 18, 0, 18, 19);
 					g.SetColor(MyFormBase.SC_WINDOW_BLACK);
 					g.DrawString("名称", 56f, (float)num10);
@@ -454,7 +454,7 @@ namespace form
 							break;
 						}
 						SpFloor spFloor = (SpFloor)this.service_v.ElementAt(num11);
-						g.DrawImage(this.apdat_.resCom2_.img[SubForm.TYPE_AREA_INVEST_INFO], 28f, (float)(num10 + k * 16 - 2));
+						g.DrawImage(this.apdat_.resCom2_.img[60], 28f, (float)(num10 + k * 16 - 2));
 						if (k == this.select_ - this.scrollValue_)
 						{
 							g.SetColor(MyFormBase.SC_WINDOW_SELECT);
@@ -511,7 +511,7 @@ namespace form
 					if (this.type_ == SubForm.TYPE_SKILL_GET)
 					{
 						this.apdat_.DrawWindow(g, 222, 128, 0, "ｽｷﾙ入手");
-						this.apdat_.DrawBox(g, 17, SubForm.TYPE_EVENT_NEWREGULAR_BONUS, 224, 181);
+						this.apdat_.DrawBox(g, 17, 78, 224, 181);
 						int num26 = 86;
 						// The reward list is fixed: four named skills, one of each.
 						string[] array = new string[]
@@ -530,9 +530,9 @@ namespace form
 						};
 						for (int m = 0; m < 4; m++)
 						{
-							g.SetColor(Graphics.GetColorOfRGB(SubForm.TYPE_CUSTOMER_APART_LIST, 255, 112));
+							g.SetColor(Graphics.GetColorOfRGB(57, 255, 112));
 							g.FillRect(51f, (float)(num26 + m * 16 - 2), 15f, 15f);
-							g.SetColor(Graphics.GetColorOfRGB(0, SubForm.TYPE_MONTH_RANKUP, 112));
+							g.SetColor(Graphics.GetColorOfRGB(0, 88, 112));
 							g.DrawRect(51f, (float)(num26 + m * 16 - 2), 15f, 15f);
 							g.SetColor(MyFormBase.SC_WINDOW_BLACK);
 							g.DrawString(array[m], 74f, (float)(num26 + m * 16));
@@ -546,11 +546,11 @@ namespace form
 					else if (this.type_ == SubForm.TYPE_SERVICE_INTRODUCE || this.type_ == SubForm.TYPE_SERVICE_INTRODUCE2)
 					{
 						this.apdat_.DrawWindow(g, 222, 155, 0, "ｻｰﾋﾞｽ導入");
-						this.apdat_.DrawBox(g, 17, SubForm.TYPE_EVENT_PROJECT_BUSINESS, 224, 177);
+						this.apdat_.DrawBox(g, 17, 81, 224, 177);
 						this.apdat_.DrawBox2(g, 21, 85, 218, 137, 0);
 						TenantData tenantData = this.tenant.tenantData;
 						this.apdat_.resCom2_.seb[16].DrawFrame(g, 176f, 134f, this.apdat_.resCom2_.img, 4, -1);
-						int num27 = SubForm.TYPE_CLERK_INFO;
+						int num27 = 66;
 						g.SetColor(MyFormBase.SC_WINDOW_BLACK);
 						string text = string.Empty;
 						// Japanese builds the floor label itself. Other languages use localized
@@ -600,7 +600,7 @@ namespace form
 						int origin_y = 139;
 						g.SetClip((float)origin_x2, (float)origin_y, 64f, 32f);
 						// Same centring as the store list, with the clamp to 0 for wide stores.
-						int num28 = SubForm.TYPE_TENANT_ALL - SubForm.TYPE_TENANT_ALL * this.tenant.size_yoko[0] / 2;
+						int num28 = 32 - 32 * this.tenant.size_yoko[0] / 2;
 						if (num28 < 0)
 						{
 							num28 = 0;
@@ -608,13 +608,13 @@ namespace form
 						g.DrawImage(this.apdat_.resCom_.img[this.tenant.chip_tenant.img_], (float)(origin_x2 + num28), (float)origin_y);
 						g.ClearClip();
 						g.SetColor(Graphics.GetColorOfRGB(201, 204, 208));
-						g.FillRect((float)(origin_x2 + SubForm.TYPE_TENANT_INFO_BUILD), (float)origin_y, 1f, 1f);
+						g.FillRect((float)(origin_x2 + 30), (float)origin_y, 1f, 1f);
 						g.SetColor(Graphics.GetColorOfRGB(245, 242, 225));
-						g.FillRect((float)(origin_x2 + SubForm.TYPE_TENANT_INFO_BUILD + 1), (float)origin_y, 1f, 1f);
+						g.FillRect((float)(origin_x2 + 30 + 1), (float)origin_y, 1f, 1f);
 						g.SetColor(Graphics.GetColorOfRGB(201, 204, 208));
-						g.FillRect((float)(origin_x2 + SubForm.TYPE_TENANT_INFO_BUILD + 2), (float)origin_y, 1f, 1f);
+						g.FillRect((float)(origin_x2 + 30 + 2), (float)origin_y, 1f, 1f);
 						g.SetColor(Graphics.GetColorOfRGB(201, 204, 208));
-						g.FillRect((float)(origin_x2 + SubForm.TYPE_TENANT_INFO_BUILD + 1), (float)(origin_y + 1), 1f, 1f);
+						g.FillRect((float)(origin_x2 + 30 + 1), (float)(origin_y + 1), 1f, 1f);
 						int index;
 						// TYPE_SERVICE_INTRODUCE takes the slot from the tenant's current slot
 						// index, while INTRODUCE2 takes it from value1_. The index selects from
@@ -690,7 +690,7 @@ namespace form
 							this.apdat_.resCom2_.seb[0].Draw(g, 195f, (float)(num27 + 5), this.apdat_.resCom2_.img, -1);
 						}
 						string str2 = "導入する";
-						int[] array3 = this.DrawCommand(g, str2, SubForm.TYPE_EVENT_NEWREGULAR, num27, 2, false, 1, true);
+						int[] array3 = this.DrawCommand(g, str2, 70, num27, 2, false, 1, true);
 						// The command touch ids are 131072 for "introduce" and 131073 for "pass",
 						// matching the select_ order.
 						GameView.AddTouch(g, 2, array3[0], array3[1], array3[2], array3[3], 131072, TouchOption.Create(2));

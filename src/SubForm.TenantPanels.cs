@@ -19,14 +19,14 @@ public partial class SubForm : MyFormBase {
             global::form.TestForm.tenantAllNow = 10;
             string str = MyFormBase.LT("施設一覧");
             this.apdat_.DrawWindow(g, 230, 192, 0, str + " " + (this.page_ + 1) + "/7");
-            this.apdat_.DrawBox(g, 13, SubForm.TYPE_AREA_RIVAL_INFO, 228, 199);
+            this.apdat_.DrawBox(g, 13, 64, 228, 199);
             TenantData data = null;
             // The page arrows drift outward with frame_ % 20 / 5, which steps through 0..3 and
             // changes every 5 frames, so each arrow moves up to 3 px and then snaps back.
-            surface.GameView.AddTouch(g, 1, (120 - this.ARROR_WIDTH - 6 - (this.frame_ % 20 / 5)), SubForm.TYPE_TENANT_INFO_BUILD, this.apdat_.resCom2_.seb[11], 3, 16);
-            surface.GameView.AddTouch(g, 1, (120 + this.ARROR_WIDTH + 3 + (this.frame_ % 20 / 5)), SubForm.TYPE_TENANT_INFO_BUILD, this.apdat_.resCom2_.seb[11], 2, 18);
+            surface.GameView.AddTouch(g, 1, (120 - this.ARROR_WIDTH - 6 - (this.frame_ % 20 / 5)), 30, this.apdat_.resCom2_.seb[11], 3, 16);
+            surface.GameView.AddTouch(g, 1, (120 + this.ARROR_WIDTH + 3 + (this.frame_ % 20 / 5)), 30, this.apdat_.resCom2_.seb[11], 2, 18);
             int posY = 0;
-            posY = SubForm.TYPE_SERVICE_DEVELOP;
+            posY = 49;
             g.DrawImage(this.apdat_.resCom2_.img[101], (float)(28), (float)((posY - 4)), 16, 0, 16, 20);
             g.SetColor(form.MyFormBase.SC_WINDOW_GRAY);
             g.DrawString(this.LF("11,-6,"), "店舗名", (float)(69), (float)(posY));
@@ -90,7 +90,7 @@ public partial class SubForm : MyFormBase {
             if (this.p_data.chipModel_find[4]){
                 g.DrawString("" + this.p_data.num_elevator, (float)(230), (float)(posY), 4);
             }
-            posY = SubForm.TYPE_CLERK_INFO_DEPART;
+            posY = 67;
             // Shows at most 8 rows, starting at scrollValue_. The loop stops at the end of
             // tenant_v, so an empty list draws no rows.
             for (int i = 0; i < 8; i++){
@@ -108,7 +108,7 @@ public partial class SubForm : MyFormBase {
                 // Reaching the customer threshold for the next level takes priority. The
                 // slot-release icon only shows when the shop is not ready to level up.
                 if (data.tenant_numCustomer >= nextLvUp){
-                    g.DrawImage(this.apdat_.resCom2_.img[SubForm.TYPE_SKILL_GET], (17), (float)((posY + (i * 16))), 0, 0, 14, 14);
+                    g.DrawImage(this.apdat_.resCom2_.img[56], (17), (float)((posY + (i * 16))), 0, 0, 14, 14);
                 }
                 else{
                     if (data.ChSlotRelease()){
@@ -156,7 +156,7 @@ public partial class SubForm : MyFormBase {
                 int numOffset = 10;
                 if (this.page_ == 0){
                     // tenant_lv is zero-based, so a stored 0 is shown as Lv 1.
-                    this.apdat_.DrawNumImage(g, 6, (long)(data.tenant_lv + 1), ((colX - SubForm.TYPE_SERVICE_ONOFF) + numOffset), (posY + (i * 16)) + 1, 0, 20);
+                    this.apdat_.DrawNumImage(g, 6, (long)(data.tenant_lv + 1), ((colX - 48) + numOffset), (posY + (i * 16)) + 1, 0, 20);
                     this.apdat_.DrawNumImage(g, 6, (long)data.GetStock_max(), (colX + numOffset), (posY + (i * 16)) + 1, 0, 20);
                 }
                 else{
@@ -168,7 +168,7 @@ public partial class SubForm : MyFormBase {
                     }
                     else{
                         if (this.page_ == 2){
-                            this.apdat_.DrawNumImage(g, 6, (long)data.GetQuality(), ((colX - SubForm.TYPE_SERVICE_ONOFF) + numOffset), (posY + (i * 16)) + 1, 0, 20);
+                            this.apdat_.DrawNumImage(g, 6, (long)data.GetQuality(), ((colX - 48) + numOffset), (posY + (i * 16)) + 1, 0, 20);
                             this.apdat_.DrawNumImage(g, 6, (long)data.GetTopic(), (colX + numOffset), (posY + (i * 16)) + 1, 0, 20);
                         }
                         else{
@@ -179,16 +179,16 @@ public partial class SubForm : MyFormBase {
                                 // Japanese ones (+6 instead of +10).
                                 if (form.MyFormBase.Jp() == false){
                                     if (this.apdat_.sysSave_.ints[14] == 0){
-                                        this.apdat_.DrawMoneyNumImage2(g, 6, (long)(data.GetIncome() * 10), ((colX - SubForm.TYPE_SERVICE_ONOFF) + 6), (posY + (i * 16)) + 1, 0, 20);
+                                        this.apdat_.DrawMoneyNumImage2(g, 6, (long)(data.GetIncome() * 10), ((colX - 48) + 6), (posY + (i * 16)) + 1, 0, 20);
                                         this.apdat_.DrawMoneyNumImage2(g, 6, (long)(data.GetUpkeep() * 10), (colX + 6), (posY + (i * 16)) + 1, 0, 20);
                                     }
                                     else{
-                                        this.apdat_.DrawMoneyNumImage2(g, 6, (long)data.GetIncome(), ((colX - SubForm.TYPE_SERVICE_ONOFF) + 6), (posY + (i * 16)) + 1, 0, 20);
+                                        this.apdat_.DrawMoneyNumImage2(g, 6, (long)data.GetIncome(), ((colX - 48) + 6), (posY + (i * 16)) + 1, 0, 20);
                                         this.apdat_.DrawMoneyNumImage2(g, 6, (long)data.GetUpkeep(), (colX + 6), (posY + (i * 16)) + 1, 0, 20);
                                     }
                                 }
                                 else{
-                                    this.apdat_.DrawMoneyNumImage2(g, 6, (long)data.GetIncome(), ((colX - SubForm.TYPE_SERVICE_ONOFF)), (posY + (i * 16)) + 1, 0, 20);
+                                    this.apdat_.DrawMoneyNumImage2(g, 6, (long)data.GetIncome(), ((colX - 48)), (posY + (i * 16)) + 1, 0, 20);
                                     this.apdat_.DrawMoneyNumImage2(g, 6, (long)data.GetUpkeep(), (colX), (posY + (i * 16)) + 1, 0, 20);
                                 }
                             }
@@ -200,7 +200,7 @@ public partial class SubForm : MyFormBase {
                                             ++serviceCount;
                                         }
                                     }
-                                    this.apdat_.DrawNumImage(g, 6, (long)serviceCount, ((colX - SubForm.TYPE_SERVICE_ONOFF) + numOffset), (posY + (i * 16)) + 1, 0, 20);
+                                    this.apdat_.DrawNumImage(g, 6, (long)serviceCount, ((colX - 48) + numOffset), (posY + (i * 16)) + 1, 0, 20);
                                     this.apdat_.DrawNumImage(g, 6, (long)data.bonus_num, (colX + numOffset), (posY + (i * 16)) + 1, 0, 20);
                                 }
                                 else{
@@ -259,7 +259,7 @@ public partial class SubForm : MyFormBase {
                 }
             }
             int scrollX = 229;
-            int scrollY = SubForm.TYPE_CLERK_SELECT_INFO;
+            int scrollY = 68;
             // The scroll bar is skipped for a null or empty list, because its maximum would
             // otherwise be -1.
             if (this.tenant_v != null && this.tenant_v.Size() > 0){
@@ -268,17 +268,17 @@ public partial class SubForm : MyFormBase {
             // The cursor is placed relative to the first visible row. Each row is 16 px tall, the
             // same as the row pitch above.
             int cursorRow = this.select_ - this.scrollValue_;
-            this.apdat_.resCom2_.seb[0].Draw(g, (float)(220), (float)((SubForm.TYPE_EVENT_RIVALAPPEAR + (cursorRow * 16)))
+            this.apdat_.resCom2_.seb[0].Draw(g, (float)(220), (float)((73 + (cursorRow * 16)))
             , this.apdat_.resCom2_.img, -1);
         }
         else{
             if (type_ == SubForm.TYPE_TENANT_INCOME){
                 string title = bririlin.unity.util.Language.TranslateText("収支一覧", true);
                 this.apdat_.DrawWindow(g, 221, 161, 0, title + " " + (this.page_ + 1) + "/2");
-                this.apdat_.DrawBox(g, 18, SubForm.TYPE_EVENT_NEWREGULAR, 224, 180);
-                surface.GameView.AddTouch(g, 1, (120 - this.ARROR_WIDTH - 6 - (this.frame_ % 20 / 5)), SubForm.TYPE_SERVICE_ONOFF, this.apdat_.resCom2_.seb[11], 3, 16);
-                surface.GameView.AddTouch(g, 1, (120 + this.ARROR_WIDTH + 3 + (this.frame_ % 20 / 5)), SubForm.TYPE_SERVICE_ONOFF, this.apdat_.resCom2_.seb[11], 2, 18);
-                int posY = SubForm.TYPE_AREA_INVEST_SALE;
+                this.apdat_.DrawBox(g, 18, 70, 224, 180);
+                surface.GameView.AddTouch(g, 1, (120 - this.ARROR_WIDTH - 6 - (this.frame_ % 20 / 5)), 48, this.apdat_.resCom2_.seb[11], 3, 16);
+                surface.GameView.AddTouch(g, 1, (120 + this.ARROR_WIDTH + 3 + (this.frame_ % 20 / 5)), 48, this.apdat_.resCom2_.seb[11], 2, 18);
+                int posY = 74;
                 g.SetColor(form.MyFormBase.SC_WINDOW_BLACK);
                 if (this.page_ == 0){
                     g.DrawString("月間", (float)(29), (float)(posY));
@@ -291,7 +291,7 @@ public partial class SubForm : MyFormBase {
                 g.SetColor(form.MyFormBase.SC_WINDOW_GRAY);
                 g.DrawString(this.LF(",+8"), "収入", (float)(98), (float)(posY));
                 g.DrawString(this.LF(",-8"), "支出", (float)(174), (float)(posY));
-                int rowY = SubForm.TYPE_MONTH_RANKUP;
+                int rowY = 88;
                 // The last label is the total row. Every other label indexes the first level of
                 // player_income directly, so their order must match that data.
                 string[] labels = new string[6]{"建設費", "店舗", "店員", "投資", "その他", "合計"};
@@ -390,32 +390,32 @@ public partial class SubForm : MyFormBase {
             else{
                 if (type_ == SubForm.TYPE_TENANT_LVUP){
                     this.apdat_.DrawWindow(g, 222, 155, 0, "レベルアップ");
-                    this.apdat_.DrawBox(g, 19, SubForm.TYPE_AREA_CONST_SELECT, 224, 176);
-                    this.apdat_.DrawBox2(g, SubForm.TYPE_DEPART_POLICY_EVENT_T, 114, 217, 167, 0);
+                    this.apdat_.DrawBox(g, 19, 65, 224, 176);
+                    this.apdat_.DrawBox2(g, 24, 114, 217, 167, 0);
                     // next_arraynum is read for tenant_lv - 1, so it holds the values from before
                     // the level-up. arraynum holds the values at the new level. Index 2 is stock
                     // and index 1 is the second stat row.
                     TenantData tenantData = this.tenant.tenantData;
                     int posX = 0;
                     posX = -1;
-                    int equipChange_posX2 = SubForm.TYPE_EVENT_EXPAND;
+                    int equipChange_posX2 = 72;
                     int tenant_lv = tenantData.tenant_lv;
                     int[] arraynum = this.GetTenantParamLv(tenantData, tenant_lv);
                     int[] next_arraynum = this.GetTenantParamLv(tenantData, tenant_lv - 1);
-                    int clip_x = SubForm.TYPE_SKILL_GET;
-                    int clip_y = SubForm.TYPE_EVENT_NEWCUSTOMER;
+                    int clip_x = 56;
+                    int clip_y = 76;
                     // The shop sprite is clipped to a 64x32 window.
                     g.SetClip((clip_x), (clip_y), (64), 32);
                     // The sprite is centred by its width in tiles (size_yoko_). The offset is
                     // clamped to 0 so a wide sprite starts at the clip's left edge instead of
                     // being shifted off it.
-                    posX = SubForm.TYPE_TENANT_ALL - (SubForm.TYPE_TENANT_ALL * this.temp_model.size_yoko_ / 2);
+                    posX = 32 - (32 * this.temp_model.size_yoko_ / 2);
                     if (posX < 0){
                         posX = 0;
                     }
                     g.DrawImage(this.apdat_.resCom_.img[this.temp_model.img_], (float)((clip_x + posX)), (float)(clip_y));
                     g.ClearClip();
-                    g.DrawImage(this.apdat_.resCom2_.img[SubForm.TYPE_SPFLOOR_DICTIONARY], (float)((clip_x + SubForm.TYPE_TENANT_ALL - SubForm.TYPE_DEPART_POLICY_EVENT_T)), (float)((clip_y - 6)));
+                    g.DrawImage(this.apdat_.resCom2_.img[26], (float)((clip_x + 32 - 24)), (float)((clip_y - 6)));
                     g.SetColor(form.MyFormBase.SC_WINDOW_BLACK);
                     g.DrawString(this.temp_model.name_, (167), (77), 2);
                     g.DrawImage(this.apdat_.resCom2_.img[17], (154), (93));
@@ -423,14 +423,14 @@ public partial class SubForm : MyFormBase {
                     this.apdat_.DrawNumImage(g, 6, (long)(tenantData.tenant_lv + 1), 171, 94, 0, 17);
                     posX = 60;
                     equipChange_posX2 = 124;
-                    this.apdat_.DrawSeb(g, posX, equipChange_posX2, this.apdat_.resCom2_.seb[SubForm.TYPE_SKILL_BUY_SECRET], this.apdat_.resCom2_.img[SubForm.TYPE_EVENT_PROJECT_WEATHER], 2);
+                    this.apdat_.DrawSeb(g, posX, equipChange_posX2, this.apdat_.resCom2_.seb[20], this.apdat_.resCom2_.img[75], 2);
                     equipChange_posX2 += 23;
                     int koOffset = 0;
                     // Korean text needs the second label shifted 5 px to the right.
                     if (bririlin.unity.util.Language.GetLanguageCode() == "ko"){
                         koOffset = 5;
                     }
-                    this.apdat_.DrawSeb(g, posX - 5 + koOffset, equipChange_posX2, this.apdat_.resCom2_.seb[SubForm.TYPE_SKILL_BUY_SECRET], this.apdat_.resCom2_.img[SubForm.TYPE_EVENT_PROJECT_WEATHER], 3);
+                    this.apdat_.DrawSeb(g, posX - 5 + koOffset, equipChange_posX2, this.apdat_.resCom2_.seb[20], this.apdat_.resCom2_.img[75], 3);
                     if (this.apdat_.sysSave_.ints[14] == 0){
                         main.AppData.GetInstance().DrawSeb(g, 130, 124, main.AppData.GetInstance()
                         .resCom2_.seb[6], main.AppData.GetInstance().resCom2_.img[5], 16);
@@ -464,7 +464,7 @@ public partial class SubForm : MyFormBase {
                         }
                     }
                     equipChange_posX2 = 124;
-                    int paramX = posX + SubForm.TYPE_CLERK_SELECT_INFO;
+                    int paramX = posX + 68;
                     // The count-up runs in three phases set by equipChange_animeTime. Before [2]
                     // the old values are shown. From [2] to [3] they are interpolated using
                     // elapsed and duration. After [3] the clamped new values are shown.
@@ -529,29 +529,29 @@ public partial class SubForm : MyFormBase {
                 else{
                     if (type_ == SubForm.TYPE_TENANT_BONUS){
                         this.apdat_.DrawWindow(g, 222, 172, 0, "ボーナス配分");
-                        this.apdat_.DrawBox(g, 17, SubForm.TYPE_SALE_RESULT, 224, 188);
-                        this.apdat_.DrawBox2(g, 96, SubForm.TYPE_EVENT_NEWCUSTOMER, 220, 163, 0);
+                        this.apdat_.DrawBox(g, 17, 50, 224, 188);
+                        this.apdat_.DrawBox2(g, 96, 76, 220, 163, 0);
                         TenantData tenantData = this.tenant.tenantData;
                         int[] arraynum = this.GetTenantParamLv(tenantData, tenantData.tenant_lv);
-                        int posY = SubForm.TYPE_EVENT_PROJECT_WEATHER;
-                        int clip_x = SubForm.TYPE_SPFLOOR_DICTIONARY_TBUY;
+                        int posY = 75;
+                        int clip_x = 25;
                         int clip_y = 105;
                         g.SetClip((clip_x), (clip_y), (64), 32);
                         // posY is reused here for the sprite's x offset, centred and clamped to 0
                         // in the same way as on the level-up panel.
-                        posY = SubForm.TYPE_TENANT_ALL - (SubForm.TYPE_TENANT_ALL * this.temp_model.size_yoko_ / 2);
+                        posY = 32 - (32 * this.temp_model.size_yoko_ / 2);
                         if (posY < 0){
                             posY = 0;
                         }
                         g.DrawImage(this.apdat_.resCom_.img[this.temp_model.img_], (float)((clip_x + posY)), (float)(clip_y));
                         g.ClearClip();
-                        g.DrawImage(this.apdat_.resCom2_.img[SubForm.TYPE_SKILL_GET], (float)((clip_x + SubForm.TYPE_TENANT_ALL - SubForm.TYPE_SPFLOOR_DICTIONARY)), (float)((clip_y - 10)));
-                        posY = SubForm.TYPE_CUSTOMER_APART_LIST;
+                        g.DrawImage(this.apdat_.resCom2_.img[56], (float)((clip_x + 32 - 26)), (float)((clip_y - 10)));
+                        posY = 57;
                         int posX = -1;
                         string text = "ﾎﾞｰﾅｽﾎﾟｲﾝﾄを割り振れます";
                         // stringLength is computed but not used for placement.
                         int stringLength = this.GetStringLength(g, text);
-                        posX = SubForm.TYPE_SKILL_ALL;
+                        posX = 34;
                         g.DrawImage(this.apdat_.resCom2_.img[101], (float)(posX), (float)(posY), 16, 0, 16, 19);
                         posX += 23;
                         g.SetColor(form.MyFormBase.SC_WINDOW_BLUE);
@@ -559,7 +559,7 @@ public partial class SubForm : MyFormBase {
                         g.SetColor(form.MyFormBase.SC_WINDOW_BLUE);
                         g.DrawString("残り", (135), (80));
                         // temp_paramArray[5] holds the bonus points still left to assign.
-                        this.apdat_.DrawNumImage(g, 6, (long)this.temp_paramArray[5], 186, SubForm.TYPE_EVENT_PROJECT_BUSINESS, 0, 20);
+                        this.apdat_.DrawNumImage(g, 6, (long)this.temp_paramArray[5], 186, 81, 0, 20);
                         posY = 96;
                         g.SetColor(Graphics.GetColorOfRGB(197, 227, 243));
                         g.DrawLine((98), (float)(posY), (217), (float)(posY), (1));
@@ -568,33 +568,33 @@ public partial class SubForm : MyFormBase {
                         // number, indexes the stats, the added points and the icon table.
                         for (int i = 0; i < this.TBONUS_ELEMENT_ID.Length; i++){
                             int elementId = this.TBONUS_ELEMENT_ID[i];
-                            this.apdat_.DrawSeb(g, 108, posY + (SubForm.TYPE_DEPART_POLICY_RANKUP * i), this.apdat_.resCom2_.seb[SubForm.TYPE_SKILL_BUY_SECRET], this.apdat_.resCom2_.img[SubForm.TYPE_EVENT_PROJECT_WEATHER], this.TBONUS_IMG_ID[elementId]);
+                            this.apdat_.DrawSeb(g, 108, posY + (16 * i), this.apdat_.resCom2_.seb[20], this.apdat_.resCom2_.img[75], this.TBONUS_IMG_ID[elementId]);
                             g.SetColor(form.MyFormBase.SC_WINDOW_SELECT);
-                            g.DrawRect((140), (float)(((posY - 3) + (SubForm.TYPE_DEPART_POLICY_RANKUP * i))), (40), (16));
+                            g.DrawRect((140), (float)(((posY - 3) + (16 * i))), (40), (16));
                             if (i == this.select_){
                                 g.SetColor(form.MyFormBase.SC_WINDOW_SELECT);
-                                g.FillRect((140), (float)(((posY - 3) + (SubForm.TYPE_DEPART_POLICY_RANKUP * i))), (40), (16));
+                                g.FillRect((140), (float)(((posY - 3) + (16 * i))), (40), (16));
                             }
-                            int width = SubForm.TYPE_TENANT_INFO_2;
+                            int width = 28;
                             // The left and right touch areas on each row share the id 0x20000 |
                             // row. The option values (65552 and 65554) are what tell the two areas
                             // apart.
-                            surface.GameView.AddTouch(g, SubForm.TYPE_SPFLOOR_DICTIONARY, 119 - this.frame_ % 20 / 5, posY + 4 + (SubForm.TYPE_DEPART_POLICY_RANKUP * i) - 15, 60, width, (int)(131072 | i)
-                            , bririlin.unity.surface.TouchOption.Create().ExtendValues(65552).Margin(SubForm.TYPE_CUSTOMER_LIST, -10, 0, 0));
+                            surface.GameView.AddTouch(g, 26, 119 - this.frame_ % 20 / 5, posY + 4 + (16 * i) - 15, 60, width, (int)(131072 | i)
+                            , bririlin.unity.surface.TouchOption.Create().ExtendValues(65552).Margin(10, -10, 0, 0));
                             
-                            surface.GameView.AddTouch(g, SubForm.TYPE_SPFLOOR_DICTIONARY_TBUY, 168 + this.frame_ % 20 / 5, posY + 4 + (SubForm.TYPE_DEPART_POLICY_RANKUP * i) - 15, 60, width, (int)(131072 | i)
-                            , bririlin.unity.surface.TouchOption.Create().ExtendValues(65554).Margin(10, SubForm.TYPE_CUSTOMER_LIST, 0, 0));
+                            surface.GameView.AddTouch(g, 25, 168 + this.frame_ % 20 / 5, posY + 4 + (16 * i) - 15, 60, width, (int)(131072 | i)
+                            , bririlin.unity.surface.TouchOption.Create().ExtendValues(65554).Margin(10, 10, 0, 0));
                             
                             // The value shown is the base stat plus the points assigned so far,
                             // capped at 999.
-                            this.apdat_.DrawNumImage(g, 6, (long)main.AppData.ClampMax(arraynum[elementId] + this.temp_paramArray[elementId], 999), 172, posY + (SubForm.TYPE_DEPART_POLICY_RANKUP * i), 0, 20);
+                            this.apdat_.DrawNumImage(g, 6, (long)main.AppData.ClampMax(arraynum[elementId] + this.temp_paramArray[elementId], 999), 172, posY + (16 * i), 0, 20);
                             if (this.temp_paramArray[elementId] > 0){
                                 string plusStr = "" + this.temp_paramArray[elementId];
                                 // The "+" mark is placed 8 px further left for each digit of the
                                 // added amount: "12" puts it at x 188.
                                 int plusX = 204 - (java.lang.StringEx.Length(plusStr) * 8);
-                                this.apdat_.DrawSeb(g, plusX, posY + (SubForm.TYPE_DEPART_POLICY_RANKUP * i), this.apdat_.resCom2_.seb[21], this.apdat_.resCom2_.img[SubForm.TYPE_SKILL_SELL], 10);
-                                this.apdat_.DrawNumImage(g, 21, (long)this.temp_paramArray[elementId], 215, posY + (SubForm.TYPE_DEPART_POLICY_RANKUP * i), 0, 20);
+                                this.apdat_.DrawSeb(g, plusX, posY + (16 * i), this.apdat_.resCom2_.seb[21], this.apdat_.resCom2_.img[80], 10);
+                                this.apdat_.DrawNumImage(g, 21, (long)this.temp_paramArray[elementId], 215, posY + (16 * i), 0, 20);
                             }
                         }
                         posY = 165;
@@ -640,7 +640,7 @@ public partial class SubForm : MyFormBase {
                             g.FillRect((101), (float)(posY), (40), (16));
                         }
                         // The Done button has the fixed touch id 0x20002.
-                        surface.GameView.AddTouch(g, 11, SubForm.TYPE_EVENT_PROJECT_WEATHER, posY - 2, 90, 20, 0x20002);
+                        surface.GameView.AddTouch(g, 11, 75, posY - 2, 90, 20, 0x20002);
                         g.DrawRect((101), (float)(posY), (40), (16));
                         g.SetColor(0, 0, 0);
                         string doneLabel = "完了";
@@ -659,8 +659,8 @@ public partial class SubForm : MyFormBase {
                     else{
                         if (type_ == SubForm.TYPE_SKILL_ALL){
                             this.apdat_.DrawWindow(g, 222, 170, 0, "ｽｷﾙ一覧");
-                            this.apdat_.DrawBox(g, 17, SubForm.TYPE_CUSTOMER_ITIGEN_INFO_DEPART, 224, 168);
-                            int posY = SubForm.TYPE_AREA_RIVAL_INFO;
+                            this.apdat_.DrawBox(g, 17, 61, 224, 168);
+                            int posY = 64;
                             Service service = null;
                             // Shows at most 6 skill rows from scrollValue_. The loop stops at the
                             // end of service_v.
@@ -674,7 +674,7 @@ public partial class SubForm : MyFormBase {
                                 g.DrawString("No," + (service.id_ + 1), (30), (float)(((posY + (i * 16)) + 1)));
                                 // The icon cell is chosen by kind_: it starts at x = 16 * (kind_ +
                                 // 1), so kind 0 uses the cell at x 16.
-                                g.DrawImage(this.apdat_.resCom2_.img[SubForm.TYPE_DEPART_POLICY_RANKUP], (66), (float)(((posY + (i * 16)) - 2)), 16 * (service.kind_ + 1), 0, 16, 16);
+                                g.DrawImage(this.apdat_.resCom2_.img[16], (66), (float)(((posY + (i * 16)) - 2)), 16 * (service.kind_ + 1), 0, 16, 16);
                                 if (i == (this.select_ - this.scrollValue_)){
                                     g.SetColor(form.MyFormBase.SC_WINDOW_SELECT);
                                     g.FillRect((82), (float)(((posY + (i * 16)) - 2)), (137), (16));
@@ -707,16 +707,16 @@ public partial class SubForm : MyFormBase {
                                 g.DrawString("話題", (85), (float)(posY));
                                 g.DrawString("在庫", (156), (float)(posY));
                                 g.SetColor(form.MyFormBase.SC_WINDOW_BLACK);
-                                this.Draw_equipParam(g, SubForm.TYPE_EVENT_EXPAND, posY + 1, paramArray[0]);
+                                this.Draw_equipParam(g, 72, posY + 1, paramArray[0]);
                                 this.Draw_equipParam(g, 144, posY + 1, paramArray[1]);
                                 this.Draw_equipParam(g, 227, posY + 1, paramArray[2]);
                             }
                             int scrollX = 225;
-                            int scrollY = SubForm.TYPE_AREA_TOP2;
+                            int scrollY = 63;
                             // The visible window is 6 rows, matching the row loop above.
                             this.apdat_.DrawVerticalScroll2(g, scrollX, scrollY, 4, 110, this.scrollValue_, this.service_v.Size() - 1, 6);
                             int cursorRow = this.select_ - this.scrollValue_;
-                            this.apdat_.resCom2_.seb[0].Draw(g, (float)(220), (float)((SubForm.TYPE_SALE_RESULT_RANKUP + (cursorRow * 16)))
+                            this.apdat_.resCom2_.seb[0].Draw(g, (float)(220), (float)((71 + (cursorRow * 16)))
                             , this.apdat_.resCom2_.img, -1);
                         }
                         else{

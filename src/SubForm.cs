@@ -13,8 +13,7 @@ namespace form
     /// </summary>
     public partial class SubForm : MyFormBase
     {
-        // Panel types. Where the drawing code also uses a type as a number (a position, size or image index),
-        // its value fits that use.
+        // Panel types.
         public const int TYPE_TENANT_ALL = 32;
         public const int TYPE_TENANT_INCOME = 1;
         public const int TYPE_TENANT_LVUP = 2;
@@ -275,7 +274,7 @@ namespace form
             }
             if (sign && value > 0)
             {
-                apdat_.DrawSeb(g, x, y, apdat_.resCom2_.seb[21], apdat_.resCom2_.img[TYPE_SKILL_SELL], 10);
+                apdat_.DrawSeb(g, x, y, apdat_.resCom2_.seb[21], apdat_.resCom2_.img[80], 10);
                 x += 8;
             }
             apdat_.DrawNumImage(g, style, value, x, y, 0, 1);
