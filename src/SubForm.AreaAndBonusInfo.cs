@@ -25,12 +25,12 @@ namespace form
             int x1 = 14;
             int x2 = 226;
             g.ClipRect(14, 70, x2 - x1, 80, true);
-            int skyhabahaba = 800000;
+            int skyTileW = 800000;
             int TOP_SKY_W = 106 * 10000;
             int i2 = AREAAPART_CX[0] - TOP_SKY_W;
             while (true)
             {
-                if (i2 + skyhabahaba >= AREA_CAMERA_PX - TOP_SKY_W && i2 <= AREA_CAMERA_PX + TOP_SKY_W)
+                if (i2 + skyTileW >= AREA_CAMERA_PX - TOP_SKY_W && i2 <= AREA_CAMERA_PX + TOP_SKY_W)
                 {
                     g.DrawImage(apdat_.resArea_.img[0], ((i2 - AREA_CAMERA_PX + 1200000) / 10000), 70);
                 }
@@ -39,11 +39,11 @@ namespace form
                     break;
                 }
 
-                i2 += skyhabahaba;
+                i2 += skyTileW;
             }
 
             err_line = 2;
-            int cutoff_w = 0;
+            int imgX = 0;
             int imgW = 0;
             int imgH = 0;
             for (int bi = 0; bi < apdat_.apart_area.Length * 4; bi++)
@@ -60,20 +60,20 @@ namespace form
                 {
                     imgW = apdat_.resArea_.img[2].GetWidth();
                     imgH = apdat_.resArea_.img[2].GetHeight();
-                    cutoff_w = (AREAAPART_CX[bi] - AREA_CAMERA_PX + MC_INIT_PY4) / 10000 - (imgW / 2);
-                    if (cutoff_w + imgW >= x1 && cutoff_w <= x2)
+                    imgX = (AREAAPART_CX[bi] - AREA_CAMERA_PX + 1200000) / 10000 - (imgW / 2);
+                    if (imgX + imgW >= x1 && imgX <= x2)
                     {
-                        g.DrawImage(apdat_.resArea_.img[2], cutoff_w, y + 92 - imgH);
+                        g.DrawImage(apdat_.resArea_.img[2], imgX, y + 92 - imgH);
                     }
                 }
                 else if (-1 == img_id)
                 {
                     imgW = apdat_.resArea_.img[4].GetWidth();
                     imgH = apdat_.resArea_.img[4].GetHeight();
-                    cutoff_w = (AREAAPART_CX[bi] - AREA_CAMERA_PX + MC_INIT_PY4) / 10000 - (imgW / 2);
-                    if (cutoff_w + imgW >= x1 && cutoff_w <= x2)
+                    imgX = (AREAAPART_CX[bi] - AREA_CAMERA_PX + 1200000) / 10000 - (imgW / 2);
+                    if (imgX + imgW >= x1 && imgX <= x2)
                     {
-                        g.DrawImage(apdat_.resArea_.img[4], cutoff_w, y + 92 - imgH);
+                        g.DrawImage(apdat_.resArea_.img[4], imgX, y + 92 - imgH);
                     }
                 }
                 else if (-3 == img_id)
@@ -83,10 +83,10 @@ namespace form
                 {
                     imgW = apdat_.resArea_.img[1].GetWidth();
                     imgH = apdat_.resArea_.img[1].GetHeight();
-                    cutoff_w = (AREAAPART_CX[bi] - AREA_CAMERA_PX + MC_INIT_PY4) / 10000 - (imgW / 2);
-                    if (cutoff_w + imgW >= x1 && cutoff_w <= x2)
+                    imgX = (AREAAPART_CX[bi] - AREA_CAMERA_PX + 1200000) / 10000 - (imgW / 2);
+                    if (imgX + imgW >= x1 && imgX <= x2)
                     {
-                        g.DrawImage(apdat_.resArea_.img[1], cutoff_w, y + 92 - imgH);
+                        g.DrawImage(apdat_.resArea_.img[1], imgX, y + 92 - imgH);
                     }
                 }
                 else if (img_id == 0)
@@ -94,10 +94,10 @@ namespace form
                     Image myAreaMainImg = apdat_.resArea_.img[20 + p_data.depart_lv / 2];
                     imgW = myAreaMainImg.GetWidth();
                     imgH = myAreaMainImg.GetHeight();
-                    cutoff_w = (AREAAPART_CX[bi] - AREA_CAMERA_PX + MC_INIT_PY4) / 10000 - (imgW / 2);
-                    if (cutoff_w + imgW >= x1 && cutoff_w <= x2)
+                    imgX = (AREAAPART_CX[bi] - AREA_CAMERA_PX + 1200000) / 10000 - (imgW / 2);
+                    if (imgX + imgW >= x1 && imgX <= x2)
                     {
-                        g.DrawImage(myAreaMainImg, cutoff_w, y + 92 - imgH);
+                        g.DrawImage(myAreaMainImg, imgX, y + 92 - imgH);
                     }
                 }
                 else if (-4 == img_id)
@@ -107,10 +107,10 @@ namespace form
                         Image rivalAreaMainImg = apdat_.resArea_.img[23 + Rival.GetInstance().rival_departLv / 2];
                         imgW = rivalAreaMainImg.GetWidth();
                         imgH = rivalAreaMainImg.GetHeight();
-                        cutoff_w = (AREAAPART_CX[bi] - AREA_CAMERA_PX + MC_INIT_PY4) / 10000 - (imgW / 2);
-                        if (cutoff_w + imgW >= x1 && cutoff_w <= x2)
+                        imgX = (AREAAPART_CX[bi] - AREA_CAMERA_PX + 1200000) / 10000 - (imgW / 2);
+                        if (imgX + imgW >= x1 && imgX <= x2)
                         {
-                            g.DrawImage(rivalAreaMainImg, cutoff_w, y + 92 - imgH);
+                            g.DrawImage(rivalAreaMainImg, imgX, y + 92 - imgH);
                         }
                     }
                 }
@@ -118,10 +118,10 @@ namespace form
                 {
                     imgW = apdat_.resArea_.img[img_id].GetWidth();
                     imgH = apdat_.resArea_.img[img_id].GetHeight();
-                    cutoff_w = (AREAAPART_CX[bi] - AREA_CAMERA_PX + MC_INIT_PY4) / 10000 - (imgW / 2);
-                    if (cutoff_w + imgW >= x1 && cutoff_w <= x2)
+                    imgX = (AREAAPART_CX[bi] - AREA_CAMERA_PX + 1200000) / 10000 - (imgW / 2);
+                    if (imgX + imgW >= x1 && imgX <= x2)
                     {
-                        g.DrawImage(apdat_.resArea_.img[img_id], cutoff_w, y + 92 - imgH);
+                        g.DrawImage(apdat_.resArea_.img[img_id], imgX, y + 92 - imgH);
                     }
                 }
             }

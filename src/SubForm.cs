@@ -90,7 +90,6 @@ namespace form
         public int[] AREAAPART_CX = new int[16];
         public int AREA_CAMERA_PX;
         public int AREA_CAMERA_CNT;
-        public int MC_INIT_PY4 = 120 * 10000;
 
         public SubForm(int type)
         {
