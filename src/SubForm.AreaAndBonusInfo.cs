@@ -335,7 +335,7 @@ namespace form
             {
                 y = 156;
                 g.SetColor(SC_WINDOW_BLACK);
-                g.DrawString(StringUtil.Replace(LT("現在<0>を開発中です。"), java.lang.JString.ValueOf((object)apart2.name_)), 120f, y, 2);
+                g.DrawString(StringUtil.Replace(LT("現在<0>を開発中です。"), java.lang.JString.ValueOf(apart2.name_)), 120f, y, 2);
                 y += 16;
                 g.DrawString("しばらくお待ちください。", 120f, y, 2);
                 y += 20;

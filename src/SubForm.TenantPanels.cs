@@ -25,8 +25,7 @@ public partial class SubForm : MyFormBase {
             // changes every 5 frames, so each arrow moves up to 3 px and then snaps back.
             surface.GameView.AddTouch(g, 1, (120 - this.ARROR_WIDTH - 6 - (this.frame_ % 20 / 5)), 30, this.apdat_.resCom2_.seb[11], 3, 16);
             surface.GameView.AddTouch(g, 1, (120 + this.ARROR_WIDTH + 3 + (this.frame_ % 20 / 5)), 30, this.apdat_.resCom2_.seb[11], 2, 18);
-            int posY = 0;
-            posY = 49;
+            int posY = 49;
             g.DrawImage(this.apdat_.resCom2_.img[101], (float)(28), (float)((posY - 4)), 16, 0, 16, 20);
             g.SetColor(form.MyFormBase.SC_WINDOW_GRAY);
             g.DrawString(this.LF("11,-6,"), "店舗名", (float)(69), (float)(posY));
@@ -253,7 +252,7 @@ public partial class SubForm : MyFormBase {
                 // The row's touch id is 0x20000 (131072) ORed with its absolute list index, so a
                 // tap selects the same entry whatever the scroll position is. An index at or above
                 // 131072 would overlap the flag bit.
-                surface.GameView.AddTouch(g, 11, 18, posY + (rowHeight * i), (206), rowHeight, (int)(131072 | (this.scrollValue_ + i)));
+                surface.GameView.AddTouch(g, 11, 18, posY + (rowHeight * i), (206), rowHeight, 131072 | (this.scrollValue_ + i));
                 if (this.select_ >= this.tenant_v.Size()){
                     this.select_ = (this.tenant_v.Size() - 1);
                 }
@@ -397,8 +396,7 @@ public partial class SubForm : MyFormBase {
                     // and index 1 is the second stat row.
                     TenantData tenantData = this.tenant.tenantData;
                     int posX = 0;
-                    posX = -1;
-                    int equipChange_posX2 = 72;
+                    int posY = 72;
                     int tenant_lv = tenantData.tenant_lv;
                     int[] arraynum = this.GetTenantParamLv(tenantData, tenant_lv);
                     int[] next_arraynum = this.GetTenantParamLv(tenantData, tenant_lv - 1);
@@ -422,15 +420,15 @@ public partial class SubForm : MyFormBase {
                     // The level is drawn one-based, like the shop list.
                     this.apdat_.DrawNumImage(g, 6, (long)(tenantData.tenant_lv + 1), 171, 94, 0, 17);
                     posX = 60;
-                    equipChange_posX2 = 124;
-                    this.apdat_.DrawSeb(g, posX, equipChange_posX2, this.apdat_.resCom2_.seb[20], this.apdat_.resCom2_.img[75], 2);
-                    equipChange_posX2 += 23;
+                    posY = 124;
+                    this.apdat_.DrawSeb(g, posX, posY, this.apdat_.resCom2_.seb[20], this.apdat_.resCom2_.img[75], 2);
+                    posY += 23;
                     int koOffset = 0;
                     // Korean text needs the second label shifted 5 px to the right.
                     if (bririlin.unity.util.Language.GetLanguageCode() == "ko"){
                         koOffset = 5;
                     }
-                    this.apdat_.DrawSeb(g, posX - 5 + koOffset, equipChange_posX2, this.apdat_.resCom2_.seb[20], this.apdat_.resCom2_.img[75], 3);
+                    this.apdat_.DrawSeb(g, posX - 5 + koOffset, posY, this.apdat_.resCom2_.seb[20], this.apdat_.resCom2_.img[75], 3);
                     if (this.apdat_.sysSave_.ints[14] == 0){
                         main.AppData.GetInstance().DrawSeb(g, 130, 124, main.AppData.GetInstance()
                         .resCom2_.seb[6], main.AppData.GetInstance().resCom2_.img[5], 16);
@@ -463,14 +461,14 @@ public partial class SubForm : MyFormBase {
                             }
                         }
                     }
-                    equipChange_posX2 = 124;
+                    posY = 124;
                     int paramX = posX + 68;
                     // The count-up runs in three phases set by equipChange_animeTime. Before [2]
                     // the old values are shown. From [2] to [3] they are interpolated using
                     // elapsed and duration. After [3] the clamped new values are shown.
                     if (this.tempAnime_cnt < this.equipChange_animeTime[2]){
-                        this.Draw_paramEffect(g, paramX, equipChange_posX2, 0, prevStock, (int[])null);
-                        this.Draw_paramEffect(g, paramX, equipChange_posX2 + 23, 0, next_arraynum[1], (int[])null);
+                        this.Draw_paramEffect(g, paramX, posY, 0, prevStock, null);
+                        this.Draw_paramEffect(g, paramX, posY + 23, 0, next_arraynum[1], null);
                     }
                     else{
                         if (this.tempAnime_cnt < this.equipChange_animeTime[3]){
@@ -479,15 +477,15 @@ public partial class SubForm : MyFormBase {
                             // For example, with [2] = 10, [3] = 30 and tempAnime_cnt = 20, elapsed
                             // is 10 and duration is 20, which is the halfway point of the
                             // transition.
-                            this.Draw_paramEffect(g, paramX, equipChange_posX2, 3, prevStock, new int[]{elapsed, duration, main.AppData.ClampMax(nowStock, maxValue)});
-                            this.Draw_paramEffect(g, paramX, equipChange_posX2 + 23, 3, next_arraynum[1], new int[]{elapsed, duration, main.AppData.ClampMax(arraynum[1], 999)});
+                            this.Draw_paramEffect(g, paramX, posY, 3, prevStock, new int[]{elapsed, duration, main.AppData.ClampMax(nowStock, maxValue)});
+                            this.Draw_paramEffect(g, paramX, posY + 23, 3, next_arraynum[1], new int[]{elapsed, duration, main.AppData.ClampMax(arraynum[1], 999)});
                         }
                         else{
-                            this.Draw_paramEffect(g, paramX, equipChange_posX2, 0, main.AppData.ClampMax(nowStock, maxValue), (int[])null);
-                            this.Draw_paramEffect(g, paramX, equipChange_posX2 + 23, 0, main.AppData.ClampMax(arraynum[1], 999), (int[])null);
+                            this.Draw_paramEffect(g, paramX, posY, 0, main.AppData.ClampMax(nowStock, maxValue), null);
+                            this.Draw_paramEffect(g, paramX, posY + 23, 0, main.AppData.ClampMax(arraynum[1], 999), null);
                         }
                     }
-                    equipChange_posX2 = 124;
+                    posY = 124;
                     int diffX = posX + 118;
                     // The difference labels stay hidden until equipChange_animeTime[0].
                     if (this.tempAnime_cnt < this.equipChange_animeTime[0]){
@@ -502,28 +500,28 @@ public partial class SubForm : MyFormBase {
                                 jumpY = 124;
                             }
                             // The extra int is the resting y for the label, 10 px below the row.
-                            this.Draw_paramEffect(g, diffX, jumpY, 2, nowStock - prevStock, new int[]{equipChange_posX2 + 10}, true
+                            this.Draw_paramEffect(g, diffX, jumpY, 2, nowStock - prevStock, new int[]{posY + 10}, true
                             , 21);
-                            this.Draw_paramEffect(g, diffX, jumpY + 23, 2, arraynum[1] - next_arraynum[1], new int[]{equipChange_posX2 + 10 + 23}, true
+                            this.Draw_paramEffect(g, diffX, jumpY + 23, 2, arraynum[1] - next_arraynum[1], new int[]{posY + 10 + 23}, true
                             , 21);
                         }
                         else{
                             // The difference is computed from the stock values after scaling, so
                             // it uses the same units as the numbers beside it.
-                            this.Draw_paramEffect(g, diffX, equipChange_posX2, 0, nowStock - prevStock, (int[])null, true, 21);
-                            this.Draw_paramEffect(g, diffX, equipChange_posX2 + 23, 0, arraynum[1] - next_arraynum[1], (int[])null, true, 21);
+                            this.Draw_paramEffect(g, diffX, posY, 0, nowStock - prevStock, null, true, 21);
+                            this.Draw_paramEffect(g, diffX, posY + 23, 0, arraynum[1] - next_arraynum[1], null, true, 21);
                         }
                     }
                     // The "Next" command and its touch area appear only once the animation has
                     // reached equipChange_animeTime[4], so it cannot be tapped before then.
                     if (this.tempAnime_cnt >= this.equipChange_animeTime[4]){
-                        equipChange_posX2 = 178;
+                        posY = 178;
                         g.SetColor(form.MyFormBase.SC_WINDOW_SELECT);
                         g.SetColor(form.MyFormBase.SC_WINDOW_BLACK);
                         string label = "次へ";
-                        int[] framePos = this.DrawCommand(g, label, 120, equipChange_posX2 + 3, 2, true, 1, true);
+                        int[] framePos = this.DrawCommand(g, label, 120, posY + 3, 2, true, 1, true);
                         surface.GameView.AddTouch(g, 2, framePos[0], framePos[1], framePos[2], framePos[3], 0, bririlin.unity.surface.TouchOption.Create(2));
-                        this.apdat_.resCom2_.seb[0].Draw(g, (float)(145), (float)((equipChange_posX2 + 8)), this.apdat_.resCom2_.img, -1);
+                        this.apdat_.resCom2_.seb[0].Draw(g, (float)(145), (float)((posY + 8)), this.apdat_.resCom2_.img, -1);
                     }
                 }
                 else{
@@ -579,10 +577,10 @@ public partial class SubForm : MyFormBase {
                             // The left and right touch areas on each row share the id 0x20000 |
                             // row. The option values (65552 and 65554) are what tell the two areas
                             // apart.
-                            surface.GameView.AddTouch(g, 26, 119 - this.frame_ % 20 / 5, posY + 4 + (16 * i) - 15, 60, width, (int)(131072 | i)
+                            surface.GameView.AddTouch(g, 26, 119 - this.frame_ % 20 / 5, posY + 4 + (16 * i) - 15, 60, width, 131072 | i
                             , bririlin.unity.surface.TouchOption.Create().ExtendValues(65552).Margin(10, -10, 0, 0));
                             
-                            surface.GameView.AddTouch(g, 25, 168 + this.frame_ % 20 / 5, posY + 4 + (16 * i) - 15, 60, width, (int)(131072 | i)
+                            surface.GameView.AddTouch(g, 25, 168 + this.frame_ % 20 / 5, posY + 4 + (16 * i) - 15, 60, width, 131072 | i
                             , bririlin.unity.surface.TouchOption.Create().ExtendValues(65554).Margin(10, 10, 0, 0));
                             
                             // The value shown is the base stat plus the points assigned so far,
