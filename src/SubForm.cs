@@ -8,8 +8,8 @@ using main;
 namespace form
 {
     /// <summary>
-    /// The rest of SubForm: the panel types, the state the panels read, setting it up, the frame update and
-    /// the drawing helpers the panels share.
+    /// The game's panel dialog: the panel types, the state the panels read, setting it up, the frame update and
+    /// the drawing helpers the panels share. The SubForm.*.cs parts draw the panels.
     /// </summary>
     public partial class SubForm : MyFormBase
     {
