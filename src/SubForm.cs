@@ -19,7 +19,6 @@ namespace form
         public const int TYPE_TENANT_LVUP = 2;
         public const int TYPE_TENANT_BONUS = 36;
         public const int TYPE_TENANT_INFO_2 = 28;
-        public const int TYPE_TENANT_INFO_BUILD = 30;
         public const int TYPE_SKILL_ALL = 34;
         public const int TYPE_SKILL_EQUIP = 22;
         public const int TYPE_SKILL_EQUIPCHANGE = 3;
@@ -30,39 +29,10 @@ namespace form
         public const int TYPE_SKILL_SELL = 80;
         public const int TYPE_SERVICE_INTRODUCE = 12;
         public const int TYPE_SERVICE_INTRODUCE2 = 13;
-        public const int TYPE_SERVICE_DEVELOP = 49;
-        public const int TYPE_SERVICE_ONOFF = 48;
-        public const int TYPE_AREA_TOP = 53;
         public const int TYPE_AREA_TOP2 = 63;
         public const int TYPE_AREA_RIVAL_INFO = 64;
-        public const int TYPE_AREA_ATTRACT = 55;
-        public const int TYPE_AREA_BATTLE = 69;
-        public const int TYPE_AREA_CONST_SELECT = 65;
-        public const int TYPE_AREA_INVEST_INFO = 60;
-        public const int TYPE_AREA_INVEST_SALE = 74;
         public const int TYPE_EVENT_RIVALAPPEAR = 73;
         public const int TYPE_EVENT_RIVALESCAPE = 5;
-        public const int TYPE_EVENT_NEWCUSTOMER = 76;
-        public const int TYPE_EVENT_NEWREGULAR = 70;
-        public const int TYPE_EVENT_NEWREGULAR_BONUS = 78;
-        public const int TYPE_EVENT_EXPAND = 72;
-        public const int TYPE_EVENT_PROJECT_BUSINESS = 81;
-        public const int TYPE_EVENT_PROJECT_WEATHER = 75;
-        public const int TYPE_CLERK_INFO = 66;
-        public const int TYPE_CLERK_INFO_DEPART = 67;
-        public const int TYPE_CLERK_SELECT_INFO = 68;
-        public const int TYPE_CUSTOMER_LIST = 10;
-        public const int TYPE_CUSTOMER_APART_LIST = 57;
-        public const int TYPE_CUSTOMER_ITIGEN_INFO = 52;
-        public const int TYPE_CUSTOMER_ITIGEN_INFO_DEPART = 61;
-        public const int TYPE_DEPART_POLICY_RANKUP = 16;
-        public const int TYPE_DEPART_POLICY_EVENT_T = 24;
-        public const int TYPE_MONTH_RANKUP = 88;
-        public const int TYPE_SALE_RESULT = 50;
-        public const int TYPE_SALE_RESULT_RANKUP = 71;
-        public const int TYPE_SPFLOOR_DICTIONARY = 26;
-        public const int TYPE_SPFLOOR_DICTIONARY_TBUY = 25;
-        public const int TYPE_TWITTED = 84;
 
         public static string[] SKILLBUYTOP_ELEMENTNAME = { "店舗を導入する", "ｽｷﾙを購入する", "ｼｰｸﾚｯﾄ購入", "ｽｷﾙを売却する" };
 
